@@ -87,7 +87,7 @@ namespace UnityEngine
                 b.awake = b.live = true;
                 b.Send("OnEnable");
             }
-            foreach (var b in all.Where(b => b.gameObject.activeSelf))
+            foreach (var b in all.Where(b => b.live))
             {
                 if (!b.started) b.Send("Start");
                 b.started = true;
