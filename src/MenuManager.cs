@@ -84,14 +84,14 @@ public class MenuManager : MonoBehaviour
         AudioSource audioSrc = FindObjectOfType<AudioSound>().GetComponent<AudioSource>();
         if (MusicToggle.isOn)
         {
-            // Disabling the AudioListener silences every source in the scene, not just the music.
+            // The listener stays on: it carries the sounds as well as the music.
             FindObjectOfType<AudioListener>().enabled = true;
             PlayerPrefs.SetInt("Music", 1);
            audioSrc.volume = 1f;
         }
         if (!MusicToggle.isOn)
         {
-            FindObjectOfType<AudioListener>().enabled = false;
+            FindObjectOfType<AudioListener>().enabled = true;
             PlayerPrefs.SetInt("Music", 0);
             audioSrc.volume = 0f;
         }
@@ -127,8 +127,8 @@ public class MenuManager : MonoBehaviour
         AsyncOperation sync = SceneManager.LoadSceneAsync(sceneName);
         while (!sync.isDone)
         {
-            // The progress is scaled and clamped for the bar. For example, 0.495 / 0.99 gives 0.5.
-            float progress = Mathf.Clamp01(sync.progress / 0.99f);
+            // The progress is scaled and clamped for the bar. For example, 0.45 / 0.9 gives 0.5.
+            float progress = Mathf.Clamp01(sync.progress / 0.9f);
             
             sliderBar.value = progress;
             yield return null;

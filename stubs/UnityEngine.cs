@@ -136,11 +136,13 @@ namespace UnityEngine.SceneManagement
 
         internal static void Switch()
         {
-            if (loading != null && (loading.progress += 0.25f) >= 1)
+            // As in Unity, the load holds at 0.9 for a frame, then the scene switches.
+            if (loading?.progress >= 0.9f)
             {
                 loading.isDone = true;
                 next = loading.sceneName;
             }
+            else if (loading != null) loading.progress += 0.225f;
             if (next == null) return;
             GameObject.All.Clear();
             PlayerLoop.Routines.Clear();
