@@ -20,7 +20,7 @@ public class PlayerTests
     [InlineData("MainMenu", "set SaveManager.Cash 30;set SaveManager.Cash 30;set SaveManager.Activity 1;load Level", "[Cash, 60]|text=0:12")]
     [InlineData("Level", "wait 0.1", "LightMapIndexNumber=2 LightMapOffset=Vector4 { x = 0.5, y = 0.5, z = 0.25, w = 0 }")]
     [InlineData("MainMenu", "jump;click fly;set Nobody.isOn False;click MoreCash", "Cannot run 'jump'|nothing has fly|nothing has Nobody.isOn|text=20")]
-    public void Job(string scene, string commands, string shown)
+    public void Shows(string scene, string commands, string shown)
     {
         PlayerPrefs.DeleteAll();
         Time.timeScale = 1;
